@@ -172,4 +172,20 @@ namespace DevExpress.XtraEditors
             set { Value = Convert.ToDecimal(value); }
         }
     }
+
+    /// <summary>A date and time editor.</summary>
+    public class DateEdit : DateTimePicker
+    {
+        public DateEdit()
+        {
+            Format = DateTimePickerFormat.Custom;
+            CustomFormat = "yyyy-MM-dd HH:mm";
+        }
+
+        public DateTime DateTime
+        {
+            get { return Value; }
+            set { Value = value; }
+        }
+    }
 }

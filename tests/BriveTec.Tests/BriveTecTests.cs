@@ -13,12 +13,14 @@ using Xunit;
 
 namespace BriveTec.Tests
 {
-    public class BriveTecTests : IDisposable
+    public class BriveTecTests : IDisposable, IClassFixture<ParisFixture>
     {
         private readonly object[] saved;
+        private readonly ParisFixture paris;
 
-        public BriveTecTests()
+        public BriveTecTests(ParisFixture paris)
         {
+            this.paris = paris;
             Settings s = Settings.Default;
             saved = new object[] { s.Port, s.Server, s.Language, s.daysBack, s.daysForward };
         }
@@ -124,6 +126,47 @@ namespace BriveTec.Tests
                 Assert.Equal("not pregnant", record.PregnancyStatus);
                 Assert.Equal("CT head", record.Subject);
             }
+        }
+
+        private static void EditAppointment(SchedulerControl scheduler, Appointment appointment, string editor, string text, string button)
+        {
+            using (frmAppointment form = new frmAppointment(scheduler, appointment))
+            {
+                form.Show();
+                form.Controls[editor].Text = text;
+                ((Button)form.Controls[button]).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void AppointmentFormStoresOnOkAndNothingOnCancel()
+        {
+            using (frmMain main = new frmMain())
+            {
+                SchedulerControl scheduler = SchedulerOf(main);
+                TBL_APPOINTMENT record = AddRecord(scheduler, DateTime.Today.AddHours(9), "CT head");
+                Appointment appointment = scheduler.Storage.Appointments.Items.Single();
+                EditAppointment(scheduler, appointment, "txtAllergies", "iodine", "btnOK");
+                Assert.Equal("iodine", record.ContrastAlergies);
+                EditAppointment(scheduler, appointment, "txtSubject", "MR knee", "btnCancel");
+                Assert.Equal("CT head", record.Subject);
+            }
+        }
+
+        [Fact]
+        public void ClsParisSavesANewPatientThenUpdatesIt()
+        {
+            Settings.Default.Server = "127.0.0.1";
+            Settings.Default.Port = paris.Port;
+            TBL_PATIENT patient = new TBL_PATIENT { LastName = "Doe", FirstName = "Jane", DateOfBirth = new DateTime(1980, 2, 3), Gender = "F", Street = "1 Main St", Phone = "555-1234", Email = "jane@example.org", Zip = "8000" };
+            int id = clsParis.SaveObject(patient, false);
+            Assert.True(id > 0);
+            Assert.Equal(id, patient.PatientID);
+
+            patient.Phone = "555-9999";
+            Assert.Equal(id, clsParis.SaveObject(patient, false));
+            Assert.Equal("Doe|Jane|1980-02-03|F|1 Main St|555-9999|jane@example.org|8000" + Environment.NewLine,
+                paris.Connector.ExecuteCommend("EXE_ME", "SELECT LastName, FirstName, DateOfBirth, Gender, Street, Phone, Email, Zip FROM PATIENT"));
         }
     }
 }

@@ -44,6 +44,14 @@ namespace BriveTec
             this.SetLimitInterval();
         }
 
+        private void schedulerControl_EditAppointmentFormShowing(object sender, AppointmentFormEventArgs e)
+        {
+            using (frmAppointment frm = new frmAppointment(this.schedulerControl, e.Appointment))
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
         private void btnExit_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -83,6 +91,7 @@ namespace BriveTec
             this.schedulerControl.Name = "schedulerControl";
             this.schedulerControl.Storage = this.schedulerStorage;
             this.schedulerControl.TabIndex = 0;
+            this.schedulerControl.EditAppointmentFormShowing += new EventHandler<AppointmentFormEventArgs>(this.schedulerControl_EditAppointmentFormShowing);
             this.pnlButtons.Controls.Add(this.btnSettings);
             this.pnlButtons.Controls.Add(this.btnExit);
             this.pnlButtons.Dock = DockStyle.Top;
