@@ -240,6 +240,8 @@ namespace JalteTor.DBConnectionLayer
                 else
                 {
                     reData = connector.ExecuteCommend("AUTO_INS", "'" + command.Replace("'", "''") + "'");
+                    if (reData.Contains("ERROR"))
+                        return null;
                     theKeyValue = Convert.ToInt32(reData.Replace(System.Environment.NewLine, string.Empty));
                 }
                 //recieve the new key

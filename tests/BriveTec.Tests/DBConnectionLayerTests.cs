@@ -35,7 +35,7 @@ namespace BriveTec.Tests
         public DBConnectionLayerTests(ParisFixture paris)
         {
             connector = paris.Connector;
-            connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS EXAM (ExamID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Minutes INTEGER, Contrast INTEGER, Due DATETIME)");
+            connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS EXAM (ExamID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Minutes INTEGER CHECK (Minutes >= 0), Contrast INTEGER, Due DATETIME)");
             connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS ROOM (RoomID INTEGER PRIMARY KEY, Name TEXT)");
         }
 
@@ -113,6 +113,7 @@ namespace BriveTec.Tests
         {
             Assert.Null(new Broken { ID = 5, Name = "update" }.Save(connector));
             Assert.Null(new Broken { Name = "NEWID fails too" }.Save(connector));
+            Assert.Null(new Exam { Name = "AUTO_INS fails too", Minutes = -1 }.Save(connector));
         }
 
         [DBTableName("MISSING")]
