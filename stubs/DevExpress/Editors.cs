@@ -58,38 +58,23 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>A label's Appearance; its Options and TextOptions are the object itself.</summary>
     public class AppearanceObject
-    {
-        public AppearanceObject(Action changed)
-        {
-            Options = new AppearanceOptions(changed);
-            TextOptions = new TextOptions(changed);
-        }
-
-        public AppearanceOptions Options { get; private set; }
-        public TextOptions TextOptions { get; private set; }
-    }
-
-    public class AppearanceOptions
     {
         private readonly Action changed;
         private bool useTextOptions;
+        private HorzAlignment hAlignment;
 
-        public AppearanceOptions(Action changed) { this.changed = changed; }
+        public AppearanceObject(Action changed) { this.changed = changed; }
+
+        public AppearanceObject Options { get { return this; } }
+        public AppearanceObject TextOptions { get { return this; } }
 
         public bool UseTextOptions
         {
             get { return useTextOptions; }
             set { useTextOptions = value; changed(); }
         }
-    }
-
-    public class TextOptions
-    {
-        private readonly Action changed;
-        private HorzAlignment hAlignment;
-
-        public TextOptions(Action changed) { this.changed = changed; }
 
         public HorzAlignment HAlignment
         {
