@@ -73,7 +73,7 @@ namespace DevExpress.XtraScheduler
             base.OnDoubleClick(e);
             int index = IndexFromPoint(PointToClient(MousePosition));
             Appointment appointment;
-            if (index >= 0 && index < Items.Count)
+            if (index != NoMatches)
                 appointment = (Appointment)Items[index];
             else
             {
