@@ -108,7 +108,15 @@ namespace JalteTor.DBConnectionLayer
             string reData = "0";
             reData = connector.ExecuteCommend("EXE_ME", command);
             string[] recievedRow = reData.Split(new string[1] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            string[] recievedField = recievedRow[0].Split('|');
+            AssignFields(recievedRow[0].Split('|'));
+        }
+        /// <summary>
+        /// Assigns one received row's fields, in order, to the [DBFieldName] properties, converted to
+        /// their types; Reload and DBLayer.GetObjectCollection both fill objects this way.
+        /// </summary>
+        internal void AssignFields(string[] recievedField)
+        {
+            PropertyInfo[] allPropertyInfos = this.GetType().GetProperties();
             int y = 0;
             foreach (PropertyInfo property in allPropertyInfos)
             {
