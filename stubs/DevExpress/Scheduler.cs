@@ -223,7 +223,7 @@ namespace DevExpress.XtraScheduler
         public Appointment Copy()
         {
             Appointment copy = new Appointment(storage, null);
-            foreach (string field in storage.Fields.Concat(Values.Keys.ToList()))
+            foreach (string field in storage.Fields)
                 copy[field] = this[field];
             return copy;
         }
