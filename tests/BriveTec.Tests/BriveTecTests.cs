@@ -1,6 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BriveTec.Properties;
 using DAL;
@@ -167,6 +170,15 @@ namespace BriveTec.Tests
             Assert.Equal(id, clsParis.SaveObject(patient, false));
             Assert.Equal("Doe|Jane|1980-02-03|F|1 Main St|555-9999|jane@example.org|8000" + Environment.NewLine,
                 paris.Connector.ExecuteCommend("EXE_ME", "SELECT LastName, FirstName, DateOfBirth, Gender, Street, Phone, Email, Zip FROM PATIENT"));
+
+            // A server that takes the connection and never answers: the save gives up instead of hanging.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            Settings.Default.Port = ((IPEndPoint)silent.LocalEndpoint).Port;
+            Task<int> unanswered = Task.Run(() => clsParis.SaveObject(new TBL_PATIENT { LastName = "Roe" }, false));
+            Assert.True(unanswered.Wait(30000));
+            Assert.Equal(0, unanswered.Result);
+            silent.Stop();
         }
     }
 }

@@ -111,6 +111,7 @@ namespace BriveTec
 
                 _address = IPAddress.Parse(Settings.Default.Server);
                 _port = Settings.Default.Port;
+                client.Close();
                 client = new TcpClient();
                 _endPoint = new IPEndPoint(_address, _port);
                 client.Connect(_endPoint);   
@@ -130,6 +131,8 @@ namespace BriveTec
 
                     // Buffer to store the response bytes.
                     data = new Byte[1024];
+                    // The first read waits at most 10 s for the server to answer.
+                    stream.ReadTimeout = 10000;
                     Int32 bytes;
                     // Read the response
                     do
@@ -143,7 +146,7 @@ namespace BriveTec
                                 message.Append(System.Text.Encoding.Default.GetString(data, 0, bytes));
                                 // After the first chunk arrives, each further read waits at most
                                 // 500 ms; the timeout ends the loop, so silence counts as the end
-                                // of the reply. The first read has no such limit.
+                                // of the reply.
                                 stream.ReadTimeout = 500;
                             }
                         }
