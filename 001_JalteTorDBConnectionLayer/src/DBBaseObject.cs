@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace JalteTor.DBConnectionLayer
 {
@@ -126,7 +127,7 @@ namespace JalteTor.DBConnectionLayer
                     DBFieldName dbfieldname = attrfieldnames[0] as DBFieldName;
                     if (property.PropertyType == typeof(DateTime))
                     {
-                        property.SetValue(this, Convert.ToDateTime(recievedField[y]), null);
+                        property.SetValue(this, recievedField[y] == "" ? DateTime.MinValue : Convert.ToDateTime(recievedField[y]), null);
                     }
                     else if (property.PropertyType == typeof(bool))
                     {
@@ -134,7 +135,7 @@ namespace JalteTor.DBConnectionLayer
                     }
                     else
                     {
-                        property.SetValue(this, Convert.ChangeType(recievedField[y], property.PropertyType), null);
+                        property.SetValue(this, Convert.ChangeType(recievedField[y], property.PropertyType, CultureInfo.InvariantCulture), null);
                     }
                     y++;
                 }
@@ -219,7 +220,7 @@ namespace JalteTor.DBConnectionLayer
                         val = v == true ? "1" : "0";
                     }
                     else
-                        val = property.GetValue(this, null).ToString();
+                        val = Convert.ToString(property.GetValue(this, null), CultureInfo.InvariantCulture);
                     columns.Add(dbfieldname.dbfieldname, val);
                     command += string.Format("@{0}={1},", dbfieldname.dbfieldname, val);
                 }
@@ -305,7 +306,7 @@ namespace JalteTor.DBConnectionLayer
             string reData = "0";
             string command = string.Format("DELETE FROM {0} WHERE {1}={2}", dbtablename.dbtablename, theKeyName, theKeyValue.ToString());
             reData = connector.ExecuteCommend("EXE_ME", command);
-            return reData != "0";
+            return reData != "0" && !reData.Contains("ERROR");
         }
     }
 }

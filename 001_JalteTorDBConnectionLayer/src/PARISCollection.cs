@@ -25,7 +25,7 @@ namespace JalteTor.DBConnectionLayer
         public void Load()
         {
             sReturnedData = pc.ExecuteCommend("EXE_PROC", fCommandString);
-            this.Items.Clear();
+            this.Clear();
             BindingList<T> ObjectList = DBLayer.GetObjectCollection<T>(sReturnedData);
             try
             {
@@ -37,7 +37,7 @@ namespace JalteTor.DBConnectionLayer
         public void Reload()
         {
             sReturnedData = pc.ExecuteCommend("EXE_PROC", fCommandString);
-            this.Items.Clear();
+            this.Clear();
             BindingList<T> ObjectList = DBLayer.GetObjectCollection<T>(sReturnedData);
             for (int x = 0; x < ObjectList.Count; x++)
                 this.Add(ObjectList[x]);

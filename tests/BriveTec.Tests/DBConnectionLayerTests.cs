@@ -1,4 +1,7 @@
 using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Threading;
 using JalteTor.DBConnectionLayer;
 using Xunit;
 
@@ -26,6 +29,8 @@ namespace BriveTec.Tests
         public int RoomID { get; set; }
         [DBFieldName("Name")]
         public string Name { get; set; }
+        [DBFieldName("Area")]
+        public double Area { get; set; }
     }
 
     public class DBConnectionLayerTests : IClassFixture<ParisFixture>
@@ -36,7 +41,7 @@ namespace BriveTec.Tests
         {
             connector = paris.Connector;
             connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS EXAM (ExamID INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Minutes INTEGER CHECK (Minutes >= 0), Contrast INTEGER, Due DATETIME)");
-            connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS ROOM (RoomID INTEGER PRIMARY KEY, Name TEXT)");
+            connector.ExecuteCommend("EXE_ME", "CREATE TABLE IF NOT EXISTS ROOM (RoomID INTEGER PRIMARY KEY, Name TEXT, Area REAL)");
         }
 
         [Fact]
@@ -56,6 +61,13 @@ namespace BriveTec.Tests
             reloaded.Reload(connector);
             Assert.Equal(45, reloaded.Minutes);
             Assert.Equal(1, CountOf("EXAM WHERE ExamID=" + key));
+
+            // An unset date is saved as NULL and reloads as unset.
+            Exam undated = new Exam { Name = "MR" };
+            undated.Save(connector);
+            reloaded = new Exam { ExamID = undated.ExamID };
+            reloaded.Reload(connector);
+            Assert.Equal(DateTime.MinValue, reloaded.Due);
         }
 
         private int CountOf(string from)
@@ -66,15 +78,26 @@ namespace BriveTec.Tests
         [Fact]
         public void KeyFromNewIdIsInserted()
         {
-            Room first = new Room { Name = "MRI 1" };
-            Room second = new Room { Name = "MRI 2" };
-            object firstKey = first.Save(connector);
-            object secondKey = second.Save(connector);
-            Assert.NotNull(firstKey);
-            Assert.NotEqual(firstKey, secondKey);
-            Room reloaded = new Room { RoomID = second.RoomID };
-            reloaded.Reload(connector);
-            Assert.Equal("MRI 2", reloaded.Name);
+            // on a machine whose numbers take a decimal comma
+            CultureInfo machine = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Room first = new Room { Name = "MRI 1" };
+                Room second = new Room { Name = "MRI 2", Area = 12.5 };
+                object firstKey = first.Save(connector);
+                object secondKey = second.Save(connector);
+                Assert.NotNull(firstKey);
+                Assert.NotEqual(firstKey, secondKey);
+                Room reloaded = new Room { RoomID = second.RoomID };
+                reloaded.Reload(connector);
+                Assert.Equal("MRI 2", reloaded.Name);
+                Assert.Equal(12.5, reloaded.Area);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = machine;
+            }
         }
 
         [Fact]
@@ -85,6 +108,7 @@ namespace BriveTec.Tests
             Assert.True(exam.Delete(connector));
             Assert.Equal(0, CountOf("EXAM WHERE ExamID=" + exam.ExamID));
             Assert.False(exam.Delete(connector));
+            Assert.False(new Broken { ID = 5 }.Delete(connector));
         }
 
         [Fact]
@@ -94,6 +118,9 @@ namespace BriveTec.Tests
             new Exam { Name = "US", Minutes = 15, Contrast = true, Due = new DateTime(2026, 12, 20, 8, 0, 0) }.Save(connector);
             new Exam { Name = "MR", Minutes = 40, Due = new DateTime(2026, 12, 21, 14, 15, 0) }.Save(connector);
             PARISCollection<Exam> exams = new PARISCollection<Exam>(connector, "SELECT ExamID, Name, Minutes, Contrast, Due FROM EXAM ORDER BY Name DESC");
+            // the rows a bound grid counts from the list's notifications
+            int shown = 0;
+            exams.ListChanged += (sender, e) => shown = e.ListChangedType == ListChangedType.Reset ? exams.Count : shown + (e.ListChangedType == ListChangedType.ItemAdded ? 1 : 0);
             exams.Load();
             Assert.Equal(2, exams.Count);
             Assert.Equal("US", exams[0].Name);
@@ -105,6 +132,7 @@ namespace BriveTec.Tests
             new Exam { Name = "CT", Due = DateTime.Today }.Save(connector);
             exams.Reload();
             Assert.Equal(3, exams.Count);
+            Assert.Equal(3, shown);
             Assert.Equal("CT", exams[2].Name);
         }
 
