@@ -44,7 +44,7 @@ namespace BriveTec.Tests
             using (frmAppSet form = new frmAppSet())
             {
                 form.Show();
-                form.Controls["txtIP"].Text = port;
+                form.Controls["txtPort"].Text = port;
                 form.Controls["txtServer"].Text = server;
                 form.Controls["cbLan"].Text = language;
                 ((SpinEdit)form.Controls["spinDaysBack"]).Value = daysBack;

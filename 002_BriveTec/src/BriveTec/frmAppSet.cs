@@ -17,7 +17,7 @@ namespace BriveTec
         private LabelControl lblServer;
         private SpinEdit spinDaysBack;
         private SpinEdit spinDaysFor;
-        private TextEdit txtIP;
+        private TextEdit txtPort;
         private TextEdit txtServer;
         private ComboBoxEdit cbLan;
         private SimpleButton btnOK;
@@ -35,7 +35,7 @@ namespace BriveTec
             // Convert.ToInt32 throws FormatException on empty or non-numeric text and
             // OverflowException above int range, so a bad port aborts the whole save before any
             // setting is written.
-            Properties.Settings.Default.Port = Convert.ToInt32(this.txtIP.Text);
+            Properties.Settings.Default.Port = Convert.ToInt32(this.txtPort.Text);
             Properties.Settings.Default.Server = this.txtServer.Text;
             Properties.Settings.Default.Language = this.cbLan.Text;
             // The spin edits hold decimals; the cast drops any fraction, and the "n0" mask keeps
@@ -63,7 +63,7 @@ namespace BriveTec
 
         private void frmAppSet_Load(object sender, EventArgs e)
         {
-            this.txtIP.Text = Properties.Settings.Default.Port.ToString();
+            this.txtPort.Text = Properties.Settings.Default.Port.ToString();
             this.txtServer.Text = Properties.Settings.Default.Server;
             // The combo box is free-text, so whatever string is stored is shown as is, even if it
             // matches none of the three listed languages.
@@ -76,7 +76,7 @@ namespace BriveTec
         {
             this.cbLan = new ComboBoxEdit();
             this.btnOK = new SimpleButton();
-            this.txtIP = new TextEdit();
+            this.txtPort = new TextEdit();
             this.txtServer = new TextEdit();
             this.spinDaysBack = new SpinEdit();
             this.spinDaysFor = new SpinEdit();
@@ -86,7 +86,7 @@ namespace BriveTec
             this.lblDaysB = new LabelControl();
             this.lblDaysF = new LabelControl();
             this.cbLan.Properties.BeginInit();
-            this.txtIP.Properties.BeginInit();
+            this.txtPort.Properties.BeginInit();
             this.txtServer.Properties.BeginInit();
             this.spinDaysBack.Properties.BeginInit();
             this.spinDaysFor.Properties.BeginInit();
@@ -104,12 +104,12 @@ namespace BriveTec
             this.btnOK.TabIndex = 6;
             this.btnOK.Text = "&Save";
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
-            this.txtIP.AllowDrop = true;
-            this.txtIP.Location = new System.Drawing.Point(0x7a, 13);
-            this.txtIP.Name = "txtIP";
-            this.txtIP.Size = new System.Drawing.Size(0xed, 20);
-            this.txtIP.TabIndex = 5;
-            this.txtIP.EditValueChanged += new EventHandler(this.textEdit2_EditValueChanged);
+            this.txtPort.AllowDrop = true;
+            this.txtPort.Location = new System.Drawing.Point(0x7a, 13);
+            this.txtPort.Name = "txtPort";
+            this.txtPort.Size = new System.Drawing.Size(0xed, 20);
+            this.txtPort.TabIndex = 5;
+            this.txtPort.EditValueChanged += new EventHandler(this.txtPort_EditValueChanged);
             this.txtServer.Location = new System.Drawing.Point(0x7a, 0x27);
             this.txtServer.Name = "txtServer";
             this.txtServer.Size = new System.Drawing.Size(0xed, 20);
@@ -180,7 +180,7 @@ namespace BriveTec
             base.Controls.Add(this.lblServer);
             base.Controls.Add(this.lblPort);
             base.Controls.Add(this.txtServer);
-            base.Controls.Add(this.txtIP);
+            base.Controls.Add(this.txtPort);
             base.Controls.Add(this.cbLan);
             base.Controls.Add(this.btnOK);
             base.Controls.Add(this.spinDaysFor);
@@ -192,7 +192,7 @@ namespace BriveTec
             this.Text = "Application settings";
             base.Load += new EventHandler(this.frmAppSet_Load);
             this.cbLan.Properties.EndInit();
-            this.txtIP.Properties.EndInit();
+            this.txtPort.Properties.EndInit();
             this.txtServer.Properties.EndInit();
             this.spinDaysBack.Properties.EndInit();
             this.spinDaysFor.Properties.EndInit();
@@ -209,7 +209,7 @@ namespace BriveTec
             this.btnOK.Text = GUIStrings.sSave;
         }
 
-        private void textEdit2_EditValueChanged(object sender, EventArgs e)
+        private void txtPort_EditValueChanged(object sender, EventArgs e)
         {
         }
     }
