@@ -106,8 +106,7 @@ namespace JalteTor.DBConnectionLayer
             }
             command = command.Substring(0, command.Length - 1);
             command = string.Format("SELECT {0} FROM {1} WHERE {2}={3}", command, dbtablename.dbtablename, keyname, keyvalue);
-            string reData = "0";
-            reData = connector.ExecuteCommend("EXE_ME", command);
+            string reData = connector.ExecuteCommend("EXE_ME", command);
             string[] recievedRow = reData.Split(new string[1] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             AssignFields(recievedRow[0].Split('|'));
         }
@@ -131,7 +130,7 @@ namespace JalteTor.DBConnectionLayer
                     }
                     else if (property.PropertyType == typeof(bool))
                     {
-                        property.SetValue(this, recievedField[y] == "1" ? true : false, null);
+                        property.SetValue(this, recievedField[y] == "1", null);
                     }
                     else
                     {
@@ -210,14 +209,13 @@ namespace JalteTor.DBConnectionLayer
                     {
                         DateTime date = Convert.ToDateTime(property.GetValue(this, null));
                         if (date == DateTime.MinValue) // the database doesn't like MinValue
-                            val = string.Format("{0}", "NULL");
+                            val = "NULL";
                         else
                             val = string.Format("'{0}'", date.ToString("yyyy-MM-dd HH:mm"));
                     }
                     else if (property.PropertyType == typeof(bool))
                     {
-                        bool v = (bool)property.GetValue(this, null);
-                        val = v == true ? "1" : "0";
+                        val = (bool)property.GetValue(this, null) ? "1" : "0";
                     }
                     else
                         val = Convert.ToString(property.GetValue(this, null), CultureInfo.InvariantCulture);
@@ -303,9 +301,8 @@ namespace JalteTor.DBConnectionLayer
                 }
             }
 
-            string reData = "0";
             string command = string.Format("DELETE FROM {0} WHERE {1}={2}", dbtablename.dbtablename, theKeyName, theKeyValue.ToString());
-            reData = connector.ExecuteCommend("EXE_ME", command);
+            string reData = connector.ExecuteCommend("EXE_ME", command);
             return reData != "0" && !reData.Contains("ERROR");
         }
     }
